@@ -1,0 +1,192 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ClickItemNv2 : MonoBehaviour
+{
+    public GameObject barUI;
+    public GameObject barItem;
+    public GameObject[] listLongMay;
+    public GameObject[] listMauMat;
+    public GameObject[] listPhanMaHong;
+    public GameObject[] listPhanMat;
+    public GameObject[] listSonMoi;
+    public GameObject[] listLongMi;
+    public GameObject effect;
+    public AudioClip audioClip1;
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    public void OnClickChangeLongMay(int id)
+    {
+        if (this.GetComponent<ClickItemNv2>().enabled)
+        {
+            for (int i = 0; i < listLongMay.Length; i++)
+        {
+            if (id == i)
+            {
+                listLongMay[i].SetActive(true);
+                AudioManager.audioManager.PlayMusic(audioClip1);
+                GameObject.Find("NVChinh").GetComponent<Animator>().SetTrigger("CuoiTuoi");
+                GameObject effectClone = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                Destroy(effectClone, 5f);
+                StartCoroutine(DelayTime());
+            }
+            else
+            {
+
+                listLongMay[i].SetActive(false);
+
+            }
+        }
+        }
+        
+    }
+
+    public void OnClickChangeMauMat(int id)
+    {
+        if (this.GetComponent<ClickItemNv2>().enabled)
+        {
+            for (int i = 0; i < listMauMat.Length; i++)
+        {
+            if (id == i)
+            {
+                listMauMat[i].SetActive(true);
+                AudioManager.audioManager.PlayMusic(audioClip1);
+                GameObject.Find("NVChinh").GetComponent<Animator>().SetTrigger("CuoiTuoi");
+                GameObject effectClone = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                Destroy(effectClone, 5f);
+                StartCoroutine(DelayTime());
+            }
+            else
+            {
+
+                listMauMat[i].SetActive(false);
+
+            }
+        }
+        }
+        
+    }
+
+    public void OnClickChangePhanMaHong(int id)
+    {
+        if (this.GetComponent<ClickItemNv2>().enabled)
+        {
+            for (int i = 0; i < listPhanMaHong.Length; i++)
+        {
+            if (id == i)
+            {
+                listPhanMaHong[i].SetActive(true);
+                AudioManager.audioManager.PlayMusic(audioClip1);
+                GameObject.Find("NVChinh").GetComponent<Animator>().SetTrigger("CuoiTuoi");
+                GameObject effectClone = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                Destroy(effectClone, 5f);
+                StartCoroutine(DelayTime());
+            }
+            else
+            {
+
+                listPhanMaHong[i].SetActive(false);
+
+            }
+        }
+        }
+        
+    }
+
+    public void OnClickChangePhanMat(int id)
+    {
+        if (this.GetComponent<ClickItemNv2>().enabled)
+        {
+            for (int i = 0; i < listPhanMat.Length; i++)
+        {
+            if (id == i)
+            {
+                listPhanMat[i].SetActive(true);
+                AudioManager.audioManager.PlayMusic(audioClip1);
+                GameObject.Find("NVChinh").GetComponent<Animator>().SetTrigger("CuoiTuoi");
+                GameObject effectClone = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                Destroy(effectClone, 5f);
+                StartCoroutine(DelayTime());
+            }
+            else
+            {
+
+                listPhanMat[i].SetActive(false);
+
+            }
+        }
+        }
+        
+    }
+
+    public void OnClickChangeSonMoi(int id)
+    {
+        if (this.GetComponent<ClickItemNv2>().enabled)
+        {
+            for (int i = 0; i < listSonMoi.Length; i++)
+        {
+            if (id == i)
+            {
+                listSonMoi[i].SetActive(true);
+                AudioManager.audioManager.PlayMusic(audioClip1);
+                GameObject.Find("NVChinh").GetComponent<Animator>().SetTrigger("CuoiTuoi");
+                GameObject effectClone = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                Destroy(effectClone, 5f);
+                StartCoroutine(DelayTime());
+            }
+            else
+            {
+
+                listSonMoi[i].SetActive(false);
+
+            }
+        }
+        }
+        
+    }
+
+    public void OnClickChangeLongMi(int id)
+    {
+        if (this.GetComponent<ClickItemNv2>().enabled)
+        {
+            for (int i = 0; i < listLongMi.Length; i++)
+        {
+            if (id == i)
+            {
+                listLongMi[i].SetActive(true);
+                AudioManager.audioManager.PlayMusic(audioClip1);
+                GameObject.Find("NVChinh").GetComponent<Animator>().SetTrigger("CuoiTuoi");
+                GameObject effectClone = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                Destroy(effectClone, 5f);
+                StartCoroutine(DelayTime());
+            }
+            else
+            {
+
+                listLongMi[i].SetActive(false);
+
+            }
+        }
+        }
+        
+    }
+
+    IEnumerator DelayTime()
+    {
+        iTween.MoveTo(barItem, iTween.Hash("position", new Vector3(0f, -6f), "time", 1f, "easetype", iTween.EaseType.linear));
+        yield return new WaitForSeconds(0.5f);
+        barUI.SetActive(true);
+        barItem.SetActive(false);
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class Ao : MonoBehaviour {
+    // Use this for initialization
+    void Start () {
+        
+	}
+	
+	// Update is called once per frame
+	void Update () {
+       
+	}
+}

@@ -1,0 +1,52 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Ghe : MonoBehaviour
+{
+    public GameObject oDu;
+    public GameObject nv;
+    public GameObject effect;
+    public AudioClip audioClip;
+    // Use this for initialization
+    void Start()
+    {
+        StartCoroutine(DelayTime());            
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.gameObject.tag == "Ghe")
+        {
+            transform.GetComponent<Dragable2>().check2 = false;
+            col.gameObject.transform.GetChild(0).gameObject.SetActive(false);
+            col.gameObject.transform.GetChild(1).gameObject.SetActive(true);
+            transform.GetComponent<SpriteRenderer>().enabled = false;
+            GameObject effectClone2 = (GameObject)Instantiate(effect, col.gameObject.transform.position, Quaternion.identity);
+            Destroy(effectClone2, 5f);
+            StartCoroutine(DelayTime1());
+
+        }
+    }
+    IEnumerator DelayTime()
+    {
+        yield return new WaitForSeconds(0.5f);
+        AudioManager.audioManager.PlayMusic(audioClip);
+        iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(-3.32f,0.33f), "time", 1f, "easetype", iTween.EaseType.easeOutBounce));
+        yield return new WaitForSeconds(1.5f);
+        transform.GetChild(0).gameObject.SetActive(true);
+        transform.GetComponent<Animator>().enabled = true;
+    }
+
+    IEnumerator DelayTime1()
+    {
+        iTween.MoveTo(nv, iTween.Hash("position", new Vector3(2.2f, -0.14f), "time", 1f, "easetype", iTween.EaseType.linear));
+        yield return new WaitForSeconds(1f);
+        oDu.SetActive(true);
+    }
+}

@@ -1,0 +1,46 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Loa1 : MonoBehaviour
+{
+
+    public GameObject loaPhai;
+    public float x;
+    public float y;
+    public GameObject effect;
+   
+    public AudioClip audioClip;
+    // Use this for initialization
+    void Start()
+    {
+        StartCoroutine(DelayTime());
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.gameObject.tag == "Loa")
+        {
+            GameObject effectClone2 = (GameObject)Instantiate(effect, col.gameObject.transform.position, Quaternion.identity);
+            Destroy(effectClone2, 5f);
+            transform.GetComponent<Dragable2>().check2 = false;
+            col.gameObject.transform.GetChild(0).gameObject.SetActive(false);
+            col.gameObject.transform.GetChild(1).gameObject.SetActive(true);
+            transform.GetComponent<SpriteRenderer>().enabled = false;
+            loaPhai.SetActive(true);
+        }
+    }
+    IEnumerator DelayTime()
+    {
+        yield return new WaitForSeconds(0.5f);
+        AudioManager.audioManager.PlayMusic(audioClip);
+        iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(x, y), "time", 1f, "easetype", iTween.EaseType.easeOutBounce));
+        yield return new WaitForSeconds(1.5f);
+        transform.GetChild(0).gameObject.SetActive(true);
+    }
+}
