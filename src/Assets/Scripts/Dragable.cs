@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class Dragable : MonoBehaviour
+{
+    public bool check2 = true;
+    public GameObject banTayNext;
+
+    Vector3 startPosition;
+
+    void OnMouseDown()
+    {
+        if (check2)
+        {
+            startPosition = transform.position;
+            if (banTayNext != null)
+            {
+                banTayNext.SetActive(false);
+            }
+        }
+    }
+
+    void OnMouseDrag()
+    {
+        if (check2)
+        {
+            Vector3 target = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            transform.position = new Vector3(target.x, target.y, transform.position.z);
+        }
+    }
+
+    void OnMouseUp()
+    {
+        if (check2)
+        {
+            transform.position = startPosition;
+            if (banTayNext != null)
+            {
+                banTayNext.SetActive(true);
+            }
+        }
+    }
+}

@@ -1,0 +1,3 @@
+public class Dragable1 : Dragable
+{
+}
