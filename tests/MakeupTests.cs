@@ -40,10 +40,10 @@ public class MakeupTests
         ui.ChangeNv(1);
         ui.ChangItem(2);
         Player.Run(1f);
-        Assert.Equal(new[] { false, true, false, false }, System.Array.ConvertAll(characters, c => c.activeSelf));
+        Assert.Equal(new[] { false, true, false, false }, Shown(characters));
         Assert.Equal(new[] { true, false, true, true }, System.Array.ConvertAll(buttons, b => b.interactable));
         Assert.False(nv1.enabled);
-        Assert.Equal(new[] { false, false, true }, System.Array.ConvertAll(ui.listUI, c => c.activeSelf));
+        Assert.Equal(new[] { false, false, true }, Shown(ui.listUI));
         Assert.Equal("(0.00, -1.80, 0.00)", barItem.transform.position.ToString());
         Assert.False(barUI.activeSelf);
 
@@ -51,7 +51,7 @@ public class MakeupTests
         nv2.OnClickChangeSonMoi(1);
         Player.Run(1f);
         Assert.True(System.Array.TrueForAll(nv1.listSonMoi, s => s.activeSelf));
-        Assert.Equal(new[] { false, true, false }, System.Array.ConvertAll(nv2.listSonMoi, s => s.activeSelf));
+        Assert.Equal(new[] { false, true, false }, Shown(nv2.listSonMoi));
         Assert.Equal(new[] { "CuoiTuoi" }, face.triggers);
         Assert.Equal("smile", audio.musicSource.clip.name);
         Assert.True(audio.musicSource.isPlaying);

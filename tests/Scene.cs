@@ -35,6 +35,8 @@ static class Scene
         return made;
     }
 
+    public static bool[] Shown(GameObject[] items) => System.Array.ConvertAll(items, item => item.activeSelf);
+
     public static AudioClip Clip(string name) => AudioClip.Create(name, 441000, 1, 44100, false);
 
     public static T Add<T>(GameObject target) where T : Component, new() => target.AddComponent<T>();

@@ -7,7 +7,7 @@ public class AudioManager : MonoBehaviour
     public AudioSource efxSource;
     public AudioSource musicSource;
 
-    List<AudioSource> sources = new List<AudioSource>();
+    public List<AudioSource> sources = new List<AudioSource>();
 
     void Awake()
     {
