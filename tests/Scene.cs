@@ -37,6 +37,41 @@ static class Scene
 
     public static bool[] Shown(GameObject[] items) => System.Array.ConvertAll(items, item => item.activeSelf);
 
+    // A piece that can be pressed or dragged, and touches others: a sprite with a circle collider.
+    public static GameObject Piece(string name, float x, float y, string tag = "Untagged")
+    {
+        GameObject piece = Make(name, x, y, null, tag);
+        Add<SpriteRenderer>(piece);
+        Add<CircleCollider2D>(piece);
+        return piece;
+    }
+
+    // A place where a piece is dropped: its first child is the hint shown, its second what shows once placed.
+    public static GameObject Spot(string tag, float x, float y)
+    {
+        GameObject spot = Piece(tag, x, y, tag);
+        Make("Hint", x, y, spot);
+        Make("Placed", x, y, spot, "Untagged", false);
+        return spot;
+    }
+
+    // What the scripts print while the action runs.
+    public static string Output(System.Action action)
+    {
+        System.IO.TextWriter console = System.Console.Out;
+        System.IO.StringWriter output = new System.IO.StringWriter();
+        System.Console.SetOut(output);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            System.Console.SetOut(console);
+        }
+        return output.ToString();
+    }
+
     public static AudioClip Clip(string name) => AudioClip.Create(name, 441000, 1, 44100, false);
 
     public static T Add<T>(GameObject target) where T : Component, new() => target.AddComponent<T>();
