@@ -136,7 +136,7 @@ public class DressUpTests
         Assert.Equal(new[] { 0f, 0f }, new[] { group.listRate[0].transform.position.y, group.listRate[1].transform.position.y });
         Assert.Equal("(0.00, 0.00, 0.00)", group.cupVang.transform.position.ToString());
         Assert.True(hint.activeSelf);
-        Assert.Equal(1, System.Array.FindAll(Shown(rate.listRate), shown => shown).Length);
+        Assert.Single(System.Array.FindAll(Shown(rate.listRate), shown => shown));
         Assert.False(rate.listRate[3].activeSelf);
 
         Click(group.cupVang);
