@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using static Scene;
 
@@ -7,10 +6,7 @@ public class DressUpTests
 {
     static ManagerUIClick6 Ui(GameObject manager)
     {
-        for (int i = 0; i < 4; i++)
-        {
-            Add<Button>(Make(i.ToString()));
-        }
+        Buttons();
         ManagerUIClick6 ui = Add<ManagerUIClick6>(Make("UI"));
         ui.listNv = Many("Nv", 4);
         ui.managerItemClick = manager;

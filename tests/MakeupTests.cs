@@ -12,11 +12,7 @@ public class MakeupTests
         AudioManager audio = Begin();
         Animator face = Add<Animator>(Make("NVChinh"));
         GameObject[] characters = Many("Nv", 4);
-        Button[] buttons = new Button[4];
-        for (int i = 0; i < 4; i++)
-        {
-            buttons[i] = Add<Button>(Make(i.ToString()));
-        }
+        Button[] buttons = Buttons();
         GameObject barItem = Make("barItem", 0f, -6f, null, "Untagged", false);
         GameObject barUI = Make("barUI");
         GameObject manager = Make("Manager");

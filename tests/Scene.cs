@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The stand-in's scene is one for the process: the tests run one at a time.
@@ -33,6 +34,17 @@ static class Scene
             made[i] = Make(name + i, 0f, 0f, parent, "Untagged", active);
         }
         return made;
+    }
+
+    // The character buttons "0" to "3" that the dress-up managers find by name.
+    public static Button[] Buttons()
+    {
+        Button[] buttons = new Button[4];
+        for (int i = 0; i < 4; i++)
+        {
+            buttons[i] = Add<Button>(Make(i.ToString()));
+        }
+        return buttons;
     }
 
     public static bool[] Shown(GameObject[] items) => System.Array.ConvertAll(items, item => item.activeSelf);
