@@ -41,10 +41,10 @@ public class Paint : MonoBehaviour
         {
             return;
         }
-        Texture2D canvas = Canvas;
-        float pixelsPerUnit = GetComponent<SpriteRenderer>().sprite.pixelsPerUnit;
-        int centreX = Mathf.RoundToInt((target.position.x - transform.position.x) * pixelsPerUnit + canvas.width / 2f);
-        int centreY = Mathf.RoundToInt((target.position.y - transform.position.y) * pixelsPerUnit + canvas.height / 2f);
+        Sprite sprite = GetComponent<SpriteRenderer>().sprite;
+        Texture2D canvas = sprite.texture;
+        int centreX = Mathf.RoundToInt((target.position.x - transform.position.x) * sprite.pixelsPerUnit + canvas.width / 2f);
+        int centreY = Mathf.RoundToInt((target.position.y - transform.position.y) * sprite.pixelsPerUnit + canvas.height / 2f);
         int minX, minY, maxX, maxY;
         Rect(out minX, out minY, out maxX, out maxY);
         for (int x = centreX - R; x <= centreX + R; x++)
