@@ -1,8 +1,8 @@
-// Stand-in for the LoadXmlImage ad loader (an ad service, not rebuilt): it keeps the two values
-// that LoadRemotePolicy hands it from the remote settings.
+// Stand-ins for the LoadXmlImage and LoadAdsInApp ad loaders (ad services, not rebuilt): each keeps
+// the two values that LoadRemotePolicy hands it from the remote settings.
 using UnityEngine;
 
-public class LoadXmlImage : MonoBehaviour
+public class AdLoader : MonoBehaviour
 {
     public string value1, value2, endValue1, endValue2;
 
@@ -18,3 +18,7 @@ public class LoadXmlImage : MonoBehaviour
         this.endValue2 = endValue2;
     }
 }
+
+public class LoadXmlImage : AdLoader { }
+
+public class LoadAdsInApp : AdLoader { }
