@@ -26,9 +26,8 @@ public class Paint : MonoBehaviour
     }
 
     // The square of RectPaint pixels at the canvas's centre: where stamps land and what CheckPixel counts.
-    void Rect(out int minX, out int minY, out int maxX, out int maxY)
+    void Rect(Texture2D canvas, out int minX, out int minY, out int maxX, out int maxY)
     {
-        Texture2D canvas = Canvas;
         minX = Mathf.Max(0, (canvas.width - RectPaint) / 2);
         minY = Mathf.Max(0, (canvas.height - RectPaint) / 2);
         maxX = Mathf.Min(canvas.width, minX + RectPaint);
@@ -46,7 +45,7 @@ public class Paint : MonoBehaviour
         int centreX = Mathf.RoundToInt((target.position.x - transform.position.x) * sprite.pixelsPerUnit + canvas.width / 2f);
         int centreY = Mathf.RoundToInt((target.position.y - transform.position.y) * sprite.pixelsPerUnit + canvas.height / 2f);
         int minX, minY, maxX, maxY;
-        Rect(out minX, out minY, out maxX, out maxY);
+        Rect(canvas, out minX, out minY, out maxX, out maxY);
         for (int x = centreX - R; x <= centreX + R; x++)
         {
             for (int y = centreY - R; y <= centreY + R; y++)
@@ -72,7 +71,7 @@ public class Paint : MonoBehaviour
     {
         Texture2D canvas = Canvas;
         int minX, minY, maxX, maxY;
-        Rect(out minX, out minY, out maxX, out maxY);
+        Rect(canvas, out minX, out minY, out maxX, out maxY);
         int painted = 0;
         for (int x = minX; x < maxX; x++)
         {
