@@ -130,7 +130,10 @@ public class SpaTests
         Assert.True(System.Array.TrueForAll(gel.vetSuaTam, mark => Alpha(mark) >= 1f));
         Assert.Equal(new[] { false, false, true }, Shown(gel.banTayNext));
         Assert.False(gel.drag1.check2);
+        Assert.Equal("(-6.00, -3.00, 0.00)", gelTool.transform.position.ToString());
+        int smiles = face.triggers.Count;
         Player.Run(2f);
+        Assert.Equal(smiles, face.triggers.Count);
         Assert.True(gel.banTayChiTan.activeSelf);
 
         Player.MouseDown(Screen(-3f, -3f));
@@ -141,6 +144,7 @@ public class SpaTests
         Player.MouseUp();
         Assert.True(System.Array.TrueForAll(cream.vetSuaTam, mark => Alpha(mark) >= 1f));
         Player.Run(2f);
+        Assert.False(rubbing.enabled);
         Assert.True(cream.banTayChiTan.activeSelf);
 
         Drag(spongeTool, 3f, 2f);

@@ -5,7 +5,7 @@ public class Dragable : MonoBehaviour
     public bool check2 = true;
     public GameObject banTayNext;
 
-    Vector3 startPosition;
+    protected Vector3 startPosition;
 
     void OnMouseDown()
     {
@@ -28,7 +28,7 @@ public class Dragable : MonoBehaviour
         }
     }
 
-    void OnMouseUp()
+    protected virtual void OnMouseUp()
     {
         if (check2)
         {
