@@ -143,8 +143,9 @@ public class SpaTests
         Player.Run(0.7f);
         Player.MouseUp();
         Assert.True(System.Array.TrueForAll(cream.vetSuaTam, mark => Alpha(mark) >= 1f));
-        Player.Run(2f);
+        Player.Step();
         Assert.False(rubbing.enabled);
+        Player.Run(2f);
         Assert.True(cream.banTayChiTan.activeSelf);
 
         Drag(spongeTool, 3f, 2f);
