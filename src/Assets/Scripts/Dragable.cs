@@ -5,6 +5,7 @@ public class Dragable : MonoBehaviour
     public bool check2 = true;
     public GameObject banTayNext;
 
+    // Where the item was last picked up while check2 held; Dragable1 goes back here on every release.
     protected Vector3 startPosition;
 
     void OnMouseDown()
