@@ -96,6 +96,7 @@ public class SpaTests
     static float Alpha(GameObject mark) => mark.GetComponent<SpriteRenderer>().color.a;
 
     // J19: gel, cream, sponge, scrub and shower, each ending with the effect, a smile and the next hint.
+    // Let go, each tool goes back to its place, so its ending happens once (issue 11).
     [Fact]
     public void GelCreamSpongeScrubShower()
     {
