@@ -152,6 +152,7 @@ public class SpaTests
         Drag(spongeTool, 3f, 2f);
         Assert.True(System.Array.TrueForAll(bubbles, b => b.GetComponent<ParticleSystem>().isPlaying));
         Assert.False(sponge.drag1.check2);
+        Assert.False(sponge.drag1.banTayNext.activeSelf);
         Player.Run(2f);
         Assert.True(sponge.banTayChiTan.activeSelf);
 
