@@ -86,9 +86,9 @@ public class SpaTests
 
     static GameObject Hidden(string name) => Make(name, 0f, 0f, null, "Untagged", false);
 
-    static GameObject[] Marks(string name, int count, float alpha)
+    static GameObject[] Marks(string name, int count, float alpha, GameObject parent = null)
     {
-        GameObject[] marks = Many(name, count);
+        GameObject[] marks = Many(name, count, parent);
         System.Array.ForEach(marks, mark => Add<SpriteRenderer>(mark).color = new Color(1f, 1f, 1f, alpha));
         return marks;
     }
@@ -109,9 +109,10 @@ public class SpaTests
         GameObject[] showerBubbles = Several("XaPhong", 7, 6f, 2f);
         System.Array.ForEach(bubbles, b => Add<ParticleSystem>(b));
         System.Array.ForEach(showerBubbles, b => Add<ParticleSystem>(b));
+        GameObject foam = Make("Foam"); // the gel marks lie under the foam that the shower clears
         GameObject gelTool = Tool<Dragable1>("Gel", -6f, -3f);
         SuaTam gel = Add<SuaTam>(gelTool);
-        (gel.vetSuaTam, gel.banTayNext, gel.banTayChiTan, gel.drag1, gel.effect) = (Marks("Gel", 3, 0f), Many("GelHint", 3), Hidden("Next1"), gelTool.GetComponent<Dragable1>(), effect);
+        (gel.vetSuaTam, gel.banTayNext, gel.banTayChiTan, gel.drag1, gel.effect) = (Marks("Gel", 3, 0f, foam), Many("GelHint", 3), Hidden("Next1"), gelTool.GetComponent<Dragable1>(), effect);
         GameObject creamTool = Tool<Dragable1>("Cream", -3f, -3f);
         Animator rubbing = Add<Animator>(creamTool);
         KemDuong cream = Add<KemDuong>(creamTool);
@@ -124,7 +125,7 @@ public class SpaTests
         (scrub.vetSuaTam, scrub.drag1, scrub.banTayChiTan, scrub.effect) = (Marks("Lather", 2, 1f), scrubTool.GetComponent<Dragable1>(), Hidden("Next4"), effect);
         GameObject showerTool = Tool<Dragable1>("Shower", 6f, -3f);
         VoiHS shower = Add<VoiHS>(showerTool);
-        (shower.drag1, shower.banTayChiTan, shower.vetBan, shower.suaTam, shower.effect) = (showerTool.GetComponent<Dragable1>(), Hidden("Next5"), Make("Dirt"), Make("Foam"), effect);
+        (shower.drag1, shower.banTayChiTan, shower.vetBan, shower.suaTam, shower.effect) = (showerTool.GetComponent<Dragable1>(), Hidden("Next5"), Make("Dirt"), foam, effect);
         Player.Step();
 
         Drag(gelTool, 0f, 2f, 1f);
