@@ -137,6 +137,11 @@ public class SpaTests
         Player.Run(2f);
         Assert.Equal(smiles, face.triggers.Count);
         Assert.True(gel.banTayChiTan.activeSelf);
+        Player.MouseDown(Screen(-6f, -3f)); // picked up again, the finished gel does not follow the mouse
+        Player.MouseMove(Screen(0f, 2f));
+        Player.Run(0.1f);
+        Assert.Equal("(-6.00, -3.00, 0.00)", gelTool.transform.position.ToString());
+        Player.MouseUp();
 
         Player.MouseDown(Screen(-3f, -3f));
         Player.MouseMove(Screen(0f, 2f));
