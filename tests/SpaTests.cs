@@ -176,5 +176,6 @@ public class SpaTests
         Player.Run(2f);
         Assert.True(shower.banTayChiTan.activeSelf);
         Assert.Contains("CuoiTuoi", face.triggers);
+        Assert.All(new[] { gelTool, creamTool, spongeTool, scrubTool, showerTool }, tool => Assert.Equal(-3f, tool.transform.position.y)); // every tool let go is back in its row
     }
 }
