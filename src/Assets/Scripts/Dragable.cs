@@ -29,6 +29,7 @@ public class Dragable : MonoBehaviour
         }
     }
 
+    // Once check2 is false the item stays put: Dragable2's tools then fly off by themselves.
     protected virtual void OnMouseUp()
     {
         if (check2)
