@@ -134,7 +134,7 @@ public class SpaTests
         Assert.False(gel.drag1.check2);
         Assert.Equal("(-6.00, -3.00, 0.00)", gelTool.transform.position.ToString());
         int smiles = face.triggers.Count;
-        Player.Run(2f);
+        Player.Run(2f); // nothing held: the gel, back in its place, does not repeat its ending
         Assert.Equal(smiles, face.triggers.Count);
         Assert.True(gel.banTayChiTan.activeSelf);
         Player.MouseDown(Screen(-6f, -3f)); // picked up again, the finished gel does not follow the mouse
