@@ -158,7 +158,7 @@ public class SpaTests
         Drag(spongeTool, 3f, 2f);
         Assert.True(System.Array.TrueForAll(bubbles, b => b.GetComponent<ParticleSystem>().isPlaying));
         Assert.False(sponge.drag1.check2);
-        Assert.False(sponge.drag1.banTayNext.activeSelf);
+        Assert.False(sponge.drag1.banTayNext.activeSelf); // let go after its job, the sponge does not show its hint again
         Player.Run(2f);
         Assert.True(sponge.banTayChiTan.activeSelf);
 
