@@ -52,6 +52,12 @@ public class DressUpTests
         Player.Run(0.5f);
         Assert.False(nv1.barItem.activeSelf);
         Assert.True(nv1.barUI.activeSelf);
+        nv1.listDep = nv1.listDep_Prefab = Many("Shoe", 2);
+        nv1.OnClickAoTam2Manh(1);
+        Player.Run(0.5f);
+        nv1.OnClickDep(0); // another category within the second: the two-piece still hides the one-piece
+        Player.Run(0.6f);
+        Assert.Equal(new[] { false, false }, Shown(nv1.listAoTam1Manh));
     }
 
     // J4: AnimationNV cycles its three gestures while its object is active.

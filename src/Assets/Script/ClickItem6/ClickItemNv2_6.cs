@@ -140,6 +140,7 @@ public class ClickItemNv2_6 : MonoBehaviour {
     }
     IEnumerator MoveClickItem(int id, GameObject[] listItem, GameObject[] listItemMove)
     {
+        bool checkClick = check;
         GameObject iTem = Instantiate(listItemMove[id], new Vector3(-2.4f, -0.5f), Quaternion.identity) as GameObject;
         iTween.MoveTo(iTem, iTween.Hash(
                  "position", listItem[id].transform.position,
@@ -150,7 +151,7 @@ public class ClickItemNv2_6 : MonoBehaviour {
         Destroy(iTem);
         for (int i = 0; i < listItem.Length; i++)
         {
-            if (check)
+            if (checkClick)
             {
                 listAoTam1Manh[i].SetActive(false);
                 listAoTam2Manh[i].SetActive(false);
