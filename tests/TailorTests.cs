@@ -174,11 +174,14 @@ public class TailorTests
         Player.Run(1.1f);
         Assert.Equal("(2.72, -0.04, 0.00)", perfume.transform.position.ToString());
         Click(perfume.gameObject);
-        Player.Run(10.1f);
+        Player.Run(1f);
+        Click(perfume.gameObject); // clicked again while spraying: the spray runs once
+        Player.Run(9.1f);
         Assert.Equal(new[] { "CuoiTuoi" }, face.triggers);
         Assert.False(perfume.moveManager.activeSelf);
         Player.Run(2.5f);
         Assert.True(perfume.moveManager.activeSelf);
+        Assert.Single(face.triggers);
         Assert.Null(GameObject.Find("NuocHa"));
     }
 }

@@ -35,6 +35,7 @@ public class NuocHa : MonoBehaviour {
 
     private void OnMouseDown() {
        
+        transform.GetChild(0).gameObject.SetActive(false);
         StartCoroutine(DelayTime1());
 
     }
