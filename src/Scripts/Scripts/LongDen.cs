@@ -23,6 +23,7 @@ public class LongDen : MonoBehaviour
 
     void OnMouseDown()
     {
+        transform.GetComponent<Collider2D>().enabled = false;
         StartCoroutine(DelayTime1());
     }
 

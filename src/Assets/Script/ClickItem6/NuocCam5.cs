@@ -41,6 +41,7 @@ public class NuocCam5 : MonoBehaviour {
 
     void OnMouseDown()
     {
+        transform.GetChild(0).gameObject.SetActive(false);
         StartCoroutine(DelayTime());
     }
     IEnumerator DelayTime()
