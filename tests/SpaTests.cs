@@ -176,6 +176,7 @@ public class SpaTests
         Player.Run(2f);
         Assert.True(shower.banTayChiTan.activeSelf);
         Assert.Contains("CuoiTuoi", face.triggers);
+        Assert.Equal(5, face.triggers.Count); // each ending once, also while a finished tool is still held on the body
         Assert.All(new[] { gelTool, creamTool, spongeTool, scrubTool, showerTool }, tool => Assert.Equal(-3f, tool.transform.position.y)); // every tool let go is back in its row
     }
 }

@@ -42,7 +42,7 @@ public class KemDuong : MonoBehaviour
                     drag1.banTayNext = banTayNext[dem];
                     banTayNext[dem].SetActive(true);
                 }
-                else
+                else if (drag1.check2)
                 {
                     GameObject effectClone = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
                     Destroy(effectClone, 5f);

@@ -30,7 +30,7 @@ public class MiengTanMat : MonoBehaviour
                 vetSuaTam[i].GetComponent<SpriteRenderer>().color = colorAlpha;
                 AudioManager.audioManager.PlaySingle(audioClip, true);
 
-                if (colorAlpha.a <= 0f)
+                if (colorAlpha.a <= 0f && drag1.check2)
                 {
                     drag1.check2 = false;
                     GameObject effectClone = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
