@@ -72,6 +72,8 @@ public class SpaTests
         Assert.Equal("(-2.66, 0.07, 0.00)", cucumber.transform.position.ToString());
 
         Drag(cucumber, -1f, -1f);
+        Drag(cucumber, -1f, -1f); // the same eye again counts once
+        Assert.True(cucumber.GetComponent<Dragable2>().check2);
         Assert.True(eyes[0].transform.GetChild(1).gameObject.activeSelf);
         Assert.Equal("(-2.66, 0.07, 0.00)", cucumber.transform.position.ToString());
         Drag(cucumber, 1f, -1f);

@@ -22,7 +22,7 @@ public class DuaChuot : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D col)
     {
-        if (col.gameObject.tag == "Mat")
+        if (col.gameObject.tag == "Mat" && !col.gameObject.transform.GetChild(1).gameObject.activeSelf)
         {
             dem++;
             col.gameObject.transform.GetChild(0).gameObject.SetActive(false);
