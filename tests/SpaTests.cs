@@ -50,10 +50,13 @@ public class SpaTests
 
         Click(steam.gameObject);
         Assert.True(steam.GetComponent<Animator>().enabled);
-        Player.Run(10.1f);
+        Player.Run(1f);
+        Click(steam.gameObject); // clicked again while steaming: the steam runs once
+        Player.Run(9.1f);
         Assert.False(steam.GetComponent<Animator>().enabled);
         Assert.Equal(new[] { "CuoiTuoi" }, face.triggers);
         Player.Run(3f);
+        Assert.Single(face.triggers);
         Assert.Equal("(2.43, -0.42, 0.00)", needle.transform.position.ToString());
         Assert.True(needle.transform.GetChild(0).gameObject.activeSelf);
 

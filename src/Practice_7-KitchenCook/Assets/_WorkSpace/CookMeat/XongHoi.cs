@@ -27,6 +27,7 @@ public class XongHoi : MonoBehaviour
 
     void OnMouseDown()
     {
+        transform.GetChild(0).gameObject.SetActive(false);
         StartCoroutine(DelayTime());
     }
 
