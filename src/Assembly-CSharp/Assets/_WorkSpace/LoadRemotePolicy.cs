@@ -71,13 +71,13 @@ public class LoadRemotePolicy : MonoBehaviour
     {
         string[] sResultSpl = data.Split('|');
 
-        string[] weGottCoinPercent = sResultSpl[2].Split('=');
-        string[] weGottCoinPercent2 = sResultSpl[3].Split('=');
-        GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>().ParseDataServerEnd(weGottCoinPercent2[1], weGottCoinPercent[1]);
+        string[] xmlImageEnd2 = sResultSpl[2].Split('=');
+        string[] xmlImageEnd1 = sResultSpl[3].Split('=');
+        GameObject.Find("LoadAdsApp").GetComponent<LoadXmlImage>().ParseDataServerEnd(xmlImageEnd1[1], xmlImageEnd2[1]);
 
-        string[] weGottCoinPercent3 = sResultSpl[0].Split('=');
-        string[] weGottCoinPercent22 = sResultSpl[1].Split('=');
-        GameObject.Find("LoadAdsApp").GetComponent<LoadAdsInApp>().ParseDataServerEnd(weGottCoinPercent3[1], weGottCoinPercent22[1]);
+        string[] adsInAppEnd1 = sResultSpl[0].Split('=');
+        string[] adsInAppEnd2 = sResultSpl[1].Split('=');
+        GameObject.Find("LoadAdsApp").GetComponent<LoadAdsInApp>().ParseDataServerEnd(adsInAppEnd1[1], adsInAppEnd2[1]);
     }
 
 
